@@ -131,7 +131,7 @@ namespace MonkeyBuild.Tests
 			fMain f = Start();
 			f.LoadSequence(Seq("one", Wait + "EXECUTE\n/bin/echo\nhi\nYes\nTrue\n"));
 			Get<Button>(f, "bRun").PerformClick();
-			string[] log = Get<ListBox>(Application.OpenForms.OfType<fLog>().Single(), "lLog").Items.Cast<string>().ToArray();
+			string[] log = Log();
 			Assert.StartsWith("Started Sequence", log[0]);
 			Assert.Equal(new[] {"Waiting for 250 milliseconds", "Executing /bin/echo hi"}, log.Skip(1).Take(2));
 			Assert.StartsWith("Finished Sequence", log[3]);

@@ -43,7 +43,7 @@ namespace MonkeyBuild.Tests
 				+ Wait + "UCCWAIT\nmissing.log\n\n\nTrue\n" + "EXECUTE\n/bin/touch\n" + App + "c.ran\nYes\nTrue\n"));
 			Get<Button>(f, "bRun").PerformClick();
 			Assert.Equal(new[] {false, true, false}, new[] {"a", "b", "c"}.Select(n => File.Exists(App + n + ".ran")));
-			string[] log = Get<ListBox>(Application.OpenForms.OfType<fLog>().Single(), "lLog").Items.Cast<string>().ToArray();
+			string[] log = Log();
 			Assert.Equal(new[] {"Executing /bin/touch " + App + "b.ran", "Waiting for 250 milliseconds",
 				"Waiting for UCC Success from missing.log", "Couldn't find log file missing.log"}, log.Skip(1).Take(4));
 			Assert.StartsWith("Finished Sequence", log[5]);

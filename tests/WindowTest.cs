@@ -59,6 +59,14 @@ namespace MonkeyBuild.Tests
 			f.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).First(i => i.Name == name).PerformClick();
 		}
 
+		/// <summary>
+		/// The lines of the run's log window.
+		/// </summary>
+		protected static string[] Log()
+		{
+			return Get<ListBox>(Application.OpenForms.OfType<fLog>().Single(), "lLog").Items.Cast<string>().ToArray();
+		}
+
 		protected static FlowLayoutPanel Flow(fMain f)
 		{
 			return Get<FlowLayoutPanel>(f, "flow");
