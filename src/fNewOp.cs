@@ -126,7 +126,6 @@ namespace MonkeyBuild
 			aFlow.Controls.Add(u);
 			u.Owner = aFlow;
 			DialogResult = System.Windows.Forms.DialogResult.OK;
-			Close();
 		}
 	}
 }
