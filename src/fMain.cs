@@ -805,6 +805,7 @@ namespace MonkeyBuild
 		{
 			fAbout f = new fAbout();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void unrealWikiToolStripMenuItem_Click(object sender, System.EventArgs e)

@@ -166,7 +166,7 @@ namespace MonkeyBuild
 				if (f.Exists) f.Delete();
 				System.IO.FileStream t = new System.IO.FileStream(Funcs.AppPath() + "MonkeyBuild_Temp.bat", System.IO.FileMode.Create, System.IO.FileAccess.Write);
 				System.IO.StreamWriter Text = new System.IO.StreamWriter(t);
-				Text.WriteLine("del " + aArg2);
+				Text.WriteLine("del \"" + aArg2 + "\"");
 				Text.Close();
 				t.Close();
 				System.Diagnostics.Process oProc = System.Diagnostics.Process.Start(Funcs.AppPath() + "MonkeyBuild_Temp.bat");

@@ -64,10 +64,10 @@ namespace MonkeyBuild.Tests
 		{
 			// Mono here will not run a file without the run bit, which FileStream never sets.
 			ucopDelete d = new ucopDelete();
-			d.uDelete = "Old.u";
+			d.uDelete = @"My Mod\Old.u";
 			d.UpdateOperation();
 			Assert.Throws<Win32Exception>(() => d.Execute(new fLog()));
-			Assert.Equal("del Old.u\n", File.ReadAllText(App + "MonkeyBuild_Temp.bat"));
+			Assert.Equal("del \"My Mod\\Old.u\"\n", File.ReadAllText(App + "MonkeyBuild_Temp.bat"));
 			ucopUCC u = new ucopUCC();
 			u.uArgs = "-silent";
 			u.UpdateOperation();
