@@ -205,7 +205,7 @@ namespace MonkeyBuild
 						LogF.Close();
 						// Any log without this exact text counts as a failure.
 						if (tLogF.IndexOf("Log: Success - 0 error") > -1) return(1);
-						System.Diagnostics.Process.Start("wordpad", ftsLog);
+						System.Diagnostics.Process.Start("wordpad", "\"" + ftsLog + "\"");
 						return 2;
 					}
 					else return 0;
