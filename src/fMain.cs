@@ -345,7 +345,7 @@ namespace MonkeyBuild
 			this.ucopWait1.Size = new System.Drawing.Size(276, 43);
 			this.ucopWait1.TabIndex = 0;
 			this.ucopWait1.uCheck = true;
-			this.ucopWait1.uSeconds = new decimal(new int[] {
+			this.ucopWait1.uMilliseconds = new decimal(new int[] {
             0,
             0,
             0,
@@ -682,8 +682,8 @@ namespace MonkeyBuild
 				System.IO.StreamReader sr = System.IO.File.OpenText(path);
 				string s="";
 				// Each record is a keyword line followed by exactly four lines, the last being the
-				// checkbox state. A WAIT of 5 seconds reads as "WAIT", "5", two ignored lines,
-				// "True", so three operations take 15 lines. A line that matches no keyword is
+				// checkbox state. A WAIT of 500 milliseconds reads as "WAIT", "500", two ignored
+				// lines, "True", so three operations take 15 lines. A line that matches no keyword is
 				// skipped on its own.
 				while((s=sr.ReadLine())!=null)
 				{
@@ -692,7 +692,7 @@ namespace MonkeyBuild
 						ucopWait u = new ucopWait();
 						// Parsed with the current culture. A non-numeric line throws and aborts
 						// the whole load with the reader left open.
-						u.uSeconds = System.Convert.ToDecimal(sr.ReadLine());
+						u.uMilliseconds = System.Convert.ToDecimal(sr.ReadLine());
 						sr.ReadLine();
 						sr.ReadLine();
 						// Only the exact text "False" unchecks the operation. Any other value,

@@ -101,7 +101,7 @@ namespace MonkeyBuild
 		/// Value is in milliseconds, 0 to 90000, stepping by 250. Setting a value outside that
 		/// range throws.
 		/// </summary>
-		public decimal uSeconds
+		public decimal uMilliseconds
 		{
 			get{return Number.Value;}
 			set{Number.Value = value;}
