@@ -732,42 +732,42 @@ namespace MonkeyBuild
 					}
 					if(s == "UCC")
 					{
-						ucopUCC ui = new ucopUCC();
-						ui.uUCCOp = sr.ReadLine();
-						ui.uArgs = sr.ReadLine();
+						ucopUCC uc = new ucopUCC();
+						uc.uUCCOp = sr.ReadLine();
+						uc.uArgs = sr.ReadLine();
 						sr.ReadLine();
 						if(sr.ReadLine() == "False")
 						{
-							ui.uCheck=false;
+							uc.uCheck=false;
 						}
-						flow.Controls.Add(ui);
-						ui.Owner = flow;
+						flow.Controls.Add(uc);
+						uc.Owner = flow;
 					}
 					if(s == "UCCWAIT")
 					{
-						ucopUCCWait ip = new ucopUCCWait();
-						ip.uLogFile = sr.ReadLine();
+						ucopUCCWait uw = new ucopUCCWait();
+						uw.uLogFile = sr.ReadLine();
 						sr.ReadLine();
 						sr.ReadLine();
 						if(sr.ReadLine() == "False")
 						{
-							ip.uCheck=false;
+							uw.uCheck=false;
 						}
-						flow.Controls.Add(ip);
-						ip.Owner = flow;
+						flow.Controls.Add(uw);
+						uw.Owner = flow;
 					}
 					if(s == "UT2004")
 					{
-						ucopUT2004 ig = new ucopUT2004();
-						ig.uArgs = sr.ReadLine();
+						ucopUT2004 ug = new ucopUT2004();
+						ug.uArgs = sr.ReadLine();
 						sr.ReadLine();
 						sr.ReadLine();
 						if(sr.ReadLine() == "False")
 						{
-							ig.uCheck=false;
+							ug.uCheck=false;
 						}
-						flow.Controls.Add(ig);
-						ig.Owner = flow;
+						flow.Controls.Add(ug);
+						ug.Owner = flow;
 					}
 				}
 				sr.Close();

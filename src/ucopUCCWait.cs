@@ -165,9 +165,9 @@ namespace MonkeyBuild
 				System.IO.FileInfo f = new System.IO.FileInfo(Funcs.AppPath() + "MonkeyBuild_Temp.bat");
 				if (f.Exists) f.Delete();
 				System.IO.FileStream t = new System.IO.FileStream(Funcs.AppPath() + "MonkeyBuild_Temp.bat", System.IO.FileMode.Create, System.IO.FileAccess.Write);
-				System.IO.StreamWriter Text = new System.IO.StreamWriter(t);
-				Text.WriteLine("del \"" + aArg2 + "\"");
-				Text.Close();
+				System.IO.StreamWriter sw = new System.IO.StreamWriter(t);
+				sw.WriteLine("del \"" + aArg2 + "\"");
+				sw.Close();
 				t.Close();
 				System.Diagnostics.Process oProc = System.Diagnostics.Process.Start(Funcs.AppPath() + "MonkeyBuild_Temp.bat");
 				// Waits so the file is gone before the next step runs. The batch file is shared
@@ -180,12 +180,12 @@ namespace MonkeyBuild
 				System.IO.FileInfo f = new System.IO.FileInfo(Funcs.AppPath() + "MonkeyBuild_Temp.bat");
 				if (f.Exists) f.Delete();
 				System.IO.FileStream t = new System.IO.FileStream(Funcs.AppPath() + "MonkeyBuild_Temp.bat", System.IO.FileMode.Create, System.IO.FileAccess.Write);
-				System.IO.StreamWriter Text = new System.IO.StreamWriter(t);
+				System.IO.StreamWriter sw = new System.IO.StreamWriter(t);
 				// AppPath ends in a backslash; three levels up is taken to be the game root, with
 				// ucc.exe in its System folder.
-				Text.WriteLine("cd " + Funcs.AppPath() + @"..\..\..\System\");
-				Text.WriteLine("ucc.exe " + aArg2 + " " + aArg3);
-				Text.Close();
+				sw.WriteLine("cd " + Funcs.AppPath() + @"..\..\..\System\");
+				sw.WriteLine("ucc.exe " + aArg2 + " " + aArg3);
+				sw.Close();
 				t.Close();
 				System.Diagnostics.Process oProc = System.Diagnostics.Process.Start(Funcs.AppPath() + "MonkeyBuild_Temp.bat");
 				// Only "make" blocks, so the compiler log exists before a later UCCWAIT step reads
@@ -200,9 +200,9 @@ namespace MonkeyBuild
 					System.IO.FileInfo logF = new System.IO.FileInfo(ftsLog);
 					if (logF.Exists)
 					{
-						System.IO.StreamReader LogF = System.IO.File.OpenText(ftsLog);
-						string tLogF = LogF.ReadToEnd();
-						LogF.Close();
+						System.IO.StreamReader sr = System.IO.File.OpenText(ftsLog);
+						string tLogF = sr.ReadToEnd();
+						sr.Close();
 						// Any log without this exact text counts as a failure.
 						if (tLogF.IndexOf("Log: Success - 0 error") > -1) return(1);
 						System.Diagnostics.Process.Start("wordpad", "\"" + ftsLog + "\"");
